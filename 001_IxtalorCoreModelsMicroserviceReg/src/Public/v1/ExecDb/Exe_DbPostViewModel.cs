@@ -1,0 +1,14 @@
+namespace Ixtalor.Core.Models.MicroserviceRegistry.Api.Public.v1.ExecDb
+{
+    /// <summary>
+    /// Модель для execDb команд микросервисам с типом ConsulName = 'postgreSQL', 'mongodb', 'mysql' или 'mssql'
+    /// Вызывает запрос к указанному серверу микросервиса 
+    /// </summary>
+    public class ExeсDbPostViewModel
+    {
+        /// <summary>
+        /// Строка запроса, используемая для вызова микросервисом
+        /// </summary>
+        public string Query { get; set; }
+    }
+}

@@ -1,0 +1,41 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace Ixtalor.Core.Models.MicroserviceRegistry.Api.WebUi.v1.Services
+{
+    /// <summary>
+    /// Микросервис API для списка.
+    /// </summary>
+    public class ServicePutViewModel
+    {
+        /// <summary>
+        /// Root Логин
+        /// </summary>
+        public string? RootLogin { get; set; }
+
+        /// <summary>
+        /// Root пароль
+        /// </summary>
+        public string? RootPassword { get; set; }
+
+        /// <summary>
+        /// Хост.
+        /// </summary>
+        public string? Host { get; set; }
+
+        /// <summary>
+        /// Имя базы данных.
+        /// </summary>
+        public string? Database { get; set; }
+
+        /// <summary>
+        /// Порт.
+        /// </summary>
+        public int? Port { get; set; }
+
+        /// <summary>
+        /// Шаблон конфига.
+        /// </summary>
+        public JObject? JsonTemplate { get; set; }
+    }
+}

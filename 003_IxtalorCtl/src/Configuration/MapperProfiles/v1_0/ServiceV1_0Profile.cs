@@ -1,0 +1,31 @@
+using Mapster;
+using Ixtalor.Core.Models.MicroserviceRegistry.Api.Public.v1.Services;
+using Ixtalor.Ctl.ServiceModels.v1_0;
+using Newtonsoft.Json.Linq;
+
+namespace Ixtalor.Ctl.Configuration.MapperProfiles.v1_0;
+
+/// <summary>
+/// Maps v1.0 list models, whose JsonConfig is a string, into the current models.
+/// </summary>
+public class ServiceV1_0Profile : global::Mapster.IRegister
+{
+    public void Register(TypeAdapterConfig config)
+    {
+        // JObject.Parse throws on malformed JSON, so a bad JsonConfig fails the whole mapping.
+        config.NewConfig<ServiceListViewModel, ServicePreviewViewModel>()
+            .Map(
+                dst => dst.JsonConfig,
+                src => JObject.Parse(src.JsonConfig))
+            .Ignore(dst => dst.Status);
+
+        config.NewConfig<ServiceListViewModel, ServiceViewModel>()
+            .Map(
+                dst => dst.JsonConfig,
+                src => JObject.Parse(src.JsonConfig))
+            .Ignore(dst => dst.JsonTemplateTestResult);
+
+        config.NewConfig<ServicePreviewViewModel, ServiceViewModel>()
+            .Ignore(dst => dst.JsonTemplateTestResult);
+    }
+}
