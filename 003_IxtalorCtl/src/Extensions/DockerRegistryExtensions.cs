@@ -55,7 +55,7 @@ namespace Ixtalor.Ctl.Extensions
             return (containerStream.Stream, containerStream.StreamLength);
         }
 
-        public static async Task UploadDockerLayerFromFolder(this Docker.Registry.DotNet.Registry.IRegistryClient client, string imageName, string imageDirectory, string fsLayerDigest, CancellationToken cancellationToken)
+        public static async Task UploadDockerLayerFromFolder(this Docker.Registry.DotNet.Registry.IRegistryClient client, string imageName, string imageDirectory, string fsLayerDigest, CancellationToken cancellationToken = default)
         {
             var fileName = fsLayerDigest.GetDockerFsLayerFileName(imageDirectory);
             // Upload needs the layer file to be present in the folder; a missing file is an error

@@ -1,11 +1,14 @@
-using Ixtalor.Ctl.Models;
+using Docker.Registry.DotNet.Registry;
 
 namespace Ixtalor.Ctl.Services;
 
 /// <summary>
-/// Builds a client for the configured container registry; creation is asynchronous.
+/// Builds clients for the Release Hub's and the instance's container registries; creation is
+/// asynchronous.
 /// </summary>
 public interface IDockerRegistry
 {
-    Task<DockerRegistryClient> CreateClient();
+    Task<IRegistryClient> CreateReleaseHubClient();
+
+    Task<IRegistryClient> CreateInstanceClient();
 }

@@ -214,7 +214,7 @@ namespace Ixtalor.Ctl.Services.Impl
             {
                 var images = m.ExtractImageNames();
 
-                foreach (var image in images)
+                foreach ((string repository, string tag) image in images)
                 {
                     using var childPb = pbar.Spawn(images.Count(), image.ImageName(), ClildPbOptions);
 

@@ -15,9 +15,8 @@ namespace Ixtalor.Ctl.Commands.Installer.Version
             foreach (var option in VersionCommand.GetCommonOptions())
                 AddOption(option);
 
-            // Arity zero makes --alpha a plain flag: present means true, absent means false.
+            // A bool option is a plain flag: present means true, absent means false.
             Option<bool> alphaOption = new("--alpha", "Include pre-release versions in the package list.");
-            alphaOption.Arity = ArgumentArity.Zero;
             AddOption(alphaOption);
         }
 

@@ -28,14 +28,16 @@ namespace Ixtalor.Ctl.Commands.Release.Update
             : base("migrator", "Update the data using data migrator.")
         {
             AddOption(new Option<string>("--module",
-                "The Product Module for which the rounting will be updated.", ArgumentArity.ExactlyOne)
+                "The Product Module for which the rounting will be updated.")
             {
+                Arity = ArgumentArity.ExactlyOne,
                 IsRequired = true
             });
 
             AddOption(new Option<string>("--command",
-                "The execution command of the migrator exec file.", ArgumentArity.ExactlyOne)
+                "The execution command of the migrator exec file.")
             {
+                Arity = ArgumentArity.ExactlyOne,
                 IsRequired = true
             });
         }

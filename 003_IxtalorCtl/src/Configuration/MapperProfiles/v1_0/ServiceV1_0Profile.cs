@@ -1,6 +1,6 @@
 using Mapster;
 using Ixtalor.Core.Models.MicroserviceRegistry.Api.Public.v1.Services;
-using Ixtalor.Ctl.ServiceModels.v1_0;
+using ServiceListViewModel = Ixtalor.Core.Models.MicroserviceRegistry.Api.WebUi.v1.Services.ServiceListViewModel;
 using Newtonsoft.Json.Linq;
 
 namespace Ixtalor.Ctl.Configuration.MapperProfiles.v1_0;

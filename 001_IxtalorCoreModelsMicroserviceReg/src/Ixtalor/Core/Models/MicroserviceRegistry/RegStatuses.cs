@@ -10,6 +10,7 @@ namespace Ixtalor.Core.Models.MicroserviceRegistry
         /// </summary>
         Initialized,
         NotInitialized,
-        Error
+        Error,
+        Drain
     }
 }
