@@ -4,6 +4,7 @@ using System.CommandLine.Parsing;
 using Ixtalor.Ctl.Commands.Completion;
 using Ixtalor.Ctl.Commands.Installer.Version;
 using Ixtalor.Ctl.Commands.Release.Update;
+using Ixtalor.Ctl.Services;
 using Ixtalor.Ctl.Services.Impl;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -21,6 +22,11 @@ public static class Program
     {
         services.AddHttpClient();
         services.AddSingleton<IOutputFormatter, DefaultOutputFormatter>();
+        services.AddTransient<IConfigurationFileService, DefaultConfigurationFileService>();
+        services.AddTransient<IRegistryFactory, DefaultRegistryFactory>();
+        services.AddTransient<IReleaseStorageService, DefaultReleaseStorageService>();
+        services.AddTransient<IDockerRegistry, DefaultDockerRegistry>();
+        services.AddTransient<IUpdateReleaseService, UpdateReleaseService>();
 
         services.AddTransient<CompletionCommandHandler>();
         services.AddTransient<InstallerVersionListCommandHandler>();
