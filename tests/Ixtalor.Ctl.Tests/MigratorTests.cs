@@ -76,14 +76,17 @@ public class MigratorTests : IDisposable
         var unknownModule = await Migrator(Registry(), "billing");
         var registryError = await Migrator(Registry(status: "Error"));
         var noConsul = await Migrator(Registry(consul: false));
+        File.WriteAllText(_settings, File.ReadAllText(_settings).Replace("server: \"http://127.0.0.1:5080\"", "server: \"\""));
+        var noInstance = await Migrator(Registry());
         File.Delete(_settings);
         var noSettings = await Migrator(Registry());
 
         Assert.Equal("The release manifest doesn't contain the Module billing.", unknownModule.Error.Trim());
         Assert.Equal("The IXTALOR Instance is not responding.", registryError.Error.Trim());
         Assert.Equal("The Consul service is not found in the IXTALOR instance registry.", noConsul.Error.Trim());
+        Assert.StartsWith("The IXTALOR instance server address is not set.", noInstance.Error);
         Assert.StartsWith("The client configuration is not set.", noSettings.Error);
-        Assert.All(new[] { unknownModule, registryError, noConsul, noSettings }, x => Assert.Equal(1, x.Code));
+        Assert.All(new[] { unknownModule, registryError, noConsul, noInstance, noSettings }, x => Assert.Equal(1, x.Code));
         Assert.False(File.Exists(Seen));
     }
 

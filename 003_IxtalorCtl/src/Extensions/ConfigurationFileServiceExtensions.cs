@@ -30,7 +30,7 @@ namespace Ixtalor.Ctl.Extensions
             {
                 if (string.IsNullOrEmpty(context.Instance?.Server))
                 {
-                    throw new BadConfigurationException("The IXTALOR Release Hub server address is not set. Use \"seltalia config set instance\" command.");
+                    throw new BadConfigurationException("The IXTALOR instance server address is not set. Use \"seltalia config set instance\" command.");
                 }
             }
             
