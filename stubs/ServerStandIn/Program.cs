@@ -1,6 +1,6 @@
 // Stand-in for the Release Hub and the instance's microservice registry, which can't be had here:
 // it serves the API calls that seltalia makes, from the JSON data file given with --data.
-// Start: dotnet run --project stubs/ServerStandIn -- --urls http://127.0.0.1:5080 --data stubs/ServerStandIn/sample/data.json
+// Start from the root: dotnet run --project stubs/ServerStandIn -- --urls http://127.0.0.1:5080 --data "$PWD/stubs/ServerStandIn/sample/data.json"
 using System.Text.Json.Nodes;
 
 var builder = WebApplication.CreateBuilder(args);
