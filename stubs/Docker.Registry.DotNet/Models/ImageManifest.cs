@@ -58,14 +58,11 @@ public class ManifestLayer : Config
 
 public class GetImageManifestResult
 {
-    public GetImageManifestResult(string mediaType, ImageManifest manifest, string content)
+    public GetImageManifestResult(ImageManifest manifest, string content)
     {
-        MediaType = mediaType;
         Manifest = manifest;
         Content = content;
     }
-
-    public string MediaType { get; }
 
     public ImageManifest Manifest { get; }
 

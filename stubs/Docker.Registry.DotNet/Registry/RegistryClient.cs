@@ -172,7 +172,7 @@ public class ManifestOperations
 
         var content = await response.Content.ReadAsStringAsync(cancellationToken);
         var contentType = response.Content.Headers.ContentType?.MediaType ?? "";
-        return new GetImageManifestResult(contentType, RegistryClient.ParseManifest(contentType, content), content);
+        return new GetImageManifestResult(RegistryClient.ParseManifest(contentType, content), content);
     }
 
     public async Task PutManifestAsync(string name, string reference, ImageManifest manifest, CancellationToken cancellationToken = default)
