@@ -90,6 +90,21 @@ public class MigratorTests : IDisposable
         Assert.False(File.Exists(Seen));
     }
 
+    [Fact]
+    public async Task AFailedMigratorEndsInAnErrorAndLeavesNoConsulFile()
+    {
+        var migrator = Path.Combine(_moduleFolder, $"{_product}-orders-migrator");
+        File.WriteAllText(migrator, "#!/bin/sh\nexit 3\n");
+        var failed = await Migrator(Registry());
+        File.Delete(migrator);
+        var missing = await Migrator(Registry());
+
+        Assert.Equal("The migrator exited with code 3.", failed.Error.Trim());
+        Assert.DoesNotContain("The migrator execution finished.", failed.Output);
+        Assert.All(new[] { failed, missing }, x => Assert.Equal(1, x.Code));
+        Assert.False(File.Exists(Path.Combine(_moduleFolder, "aspnet_consul_config.json")));
+    }
+
     public void Dispose()
     {
         Environment.SetEnvironmentVariable("SELTALIA_CONFIG", _previousConfig);

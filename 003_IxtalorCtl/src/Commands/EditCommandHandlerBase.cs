@@ -16,14 +16,15 @@ public abstract class EditCommandHandlerBase<TOptions> : ICommandHandler<TOption
 
     public abstract Task Handle(TOptions options, CancellationToken cancellationToken);
 
-    public virtual Task InvokeEditorAsync(EditCommandOptionsBase options)
+    public virtual async Task InvokeEditorAsync(EditCommandOptionsBase options)
     {
         // A null or empty Editor selects the default text editor.
         using var editor = string.IsNullOrEmpty(options.Editor)
             ? _editorProvider.GetDefaultTextEditor()
             : _editorProvider.GetTextEditor(options.Editor);
 
-        return editor.Invoke(_tempFile.FullName);
+        // Awaited, so the editor is disposed only after the edit has ended.
+        await editor.Invoke(_tempFile.FullName);
     }
 
     protected EditCommandHandlerBase(ITempFileProvider tempFileProvider, ITextEditorProvider editorProvider)

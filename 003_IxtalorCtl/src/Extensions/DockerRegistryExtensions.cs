@@ -77,8 +77,11 @@ namespace Ixtalor.Ctl.Extensions
             if (!await destRegistryClient.Blobs.CheckBlobPresentAsync(destImageName, fsLayerDigest, cancellationToken))
             {
                 var (stream, contentLength) = await sourceRegistry.DownloadFsLayerStream(sourceImageName, fsLayerDigest, cancellationToken);
-                // An unknown source length is passed as 0.
-                await destRegistryClient.BlobUploads.UploadBlobAsync(destImageName, contentLength ?? default, stream, fsLayerDigest, cancellationToken);
+                using (stream)
+                {
+                    // An unknown source length is passed as 0.
+                    await destRegistryClient.BlobUploads.UploadBlobAsync(destImageName, contentLength ?? default, stream, fsLayerDigest, cancellationToken);
+                }
             }
         }
 

@@ -44,9 +44,10 @@ namespace Ixtalor.Ctl.Helpers
                 byte[] data = Convert.FromBase64String(token!);
                 var source = System.Text.Encoding.UTF8.GetString(data);
 
-                splittedUserData = source.Split(":");
+                splittedUserData = source.Split(':', 2);
 
-                // Exactly two parts are accepted, so a password that itself holds ':' is rejected.
+                // Split on the first colon only, so the password may hold ':'; a token without a
+                // colon is rejected.
                 if (splittedUserData.Length != 2)
                 {
                     throw new ReleaseUpdateException("The value from \"BasicAuthToken\" is not recognized as Docker Registry BasicAuth token string.");

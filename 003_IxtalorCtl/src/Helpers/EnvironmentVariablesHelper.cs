@@ -92,11 +92,11 @@ namespace Ixtalor.Ctl.Helpers
             psi.RedirectStandardOutput = true;
             
             using var process = Process.Start(psi);
-            // Output is returned as read. Empty output makes the caller fall back to the PATH
-            // search.
+            // The output is returned without its trailing newline. Empty output makes the caller
+            // fall back to the PATH search.
             process!.WaitForExit();
 
-            return process.StandardOutput.ReadToEnd(); 
+            return process.StandardOutput.ReadToEnd().Trim(); 
         }
 
         private static string? GetFullNameFromPath(string fileName)

@@ -22,6 +22,12 @@ public static class ProcessHelper
         // TrySet is used because exit and cancellation may both fire, and only the first should
         // count.
         process.Exited += (_, _) => { tcs.TrySetResult(process.ExitCode); };
+
+        // An exit between the first check and the subscription raised no event.
+        if (process.HasExited)
+        {
+            tcs.TrySetResult(process.ExitCode);
+        }
         
         // A default token can never be cancelled, so nothing is registered for it.
         if (token != default)

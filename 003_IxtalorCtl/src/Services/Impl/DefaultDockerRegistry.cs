@@ -39,7 +39,15 @@ namespace Ixtalor.Ctl.Services.Impl
 
             // Pinging here makes a bad address or rejected token fail at creation rather than on
             // the first image operation.
-            await client.System.PingAsync();
+            try
+            {
+                await client.System.PingAsync();
+            }
+            catch
+            {
+                client.Dispose();
+                throw;
+            }
 
             return client;
         }
@@ -63,9 +71,8 @@ namespace Ixtalor.Ctl.Services.Impl
                         // The token is expected as base64 of "user:password"; invalid base64
                         // throws FormatException here rather than ReleaseUpdateException.
                         byte[] data = Convert.FromBase64String(dockerRegistryOptions.BasicAuthToken);
-                        // Splitting on every colon means a password containing ':' gives more than
-                        // two parts and is rejected.
-                        string[] authData = Encoding.UTF8.GetString(data).Split(":");
+                        // Split on the first colon only, so the password may hold ':'.
+                        string[] authData = Encoding.UTF8.GetString(data).Split(':', 2);
 
                         if (authData.Length == 2)
                         {

@@ -192,6 +192,8 @@ namespace Ixtalor.Ctl.Services.Impl
                                 tmpImagesDir, layerDigest).ContinueWith(x =>
                             {
                                 fsLayersPb.Tick();
+                                // A failed download fails this task too, so WhenAll throws it.
+                                x.GetAwaiter().GetResult();
                             }));
                     }
 
@@ -285,6 +287,9 @@ namespace Ixtalor.Ctl.Services.Impl
                         layerDigest).ContinueWith(x =>
                     {
                         fsLayersPb.Tick();
+                        // A failed upload fails this task too, so WhenAll throws it before the
+                        // manifest is put.
+                        x.GetAwaiter().GetResult();
                     }));
             }
 

@@ -116,47 +116,56 @@ namespace Ixtalor.Ctl.Commands.Release.Update
             // Формируем конфиг для Консула
             CreateConsulConfigFile(moduleDirectory, consul);
 
-            // Выставляем права на файл миграции
-            SetMigratorPermissions(migratorFileName);
-
-            // Запускаем DbMigrator из распакованного в release-temp каталога
-            var process = new Process
+            try
             {
-                StartInfo =
+                // Выставляем права на файл миграции
+                SetMigratorPermissions(migratorFileName);
+
+                // Запускаем DbMigrator из распакованного в release-temp каталога
+                using var process = new Process
                 {
-                    FileName = migratorFileName,
-                    Arguments = options.Command,
-                    RedirectStandardOutput = false,
-                    RedirectStandardError = false,
-                    UseShellExecute = false,
-                    CreateNoWindow = true,
-                    WorkingDirectory = moduleDirectory
+                    StartInfo =
+                    {
+                        FileName = migratorFileName,
+                        Arguments = options.Command,
+                        RedirectStandardOutput = false,
+                        RedirectStandardError = false,
+                        UseShellExecute = false,
+                        CreateNoWindow = true,
+                        WorkingDirectory = moduleDirectory
+                    }
+                };
+
+                // The environment name comes from the instance registry, not from this machine, so the
+                // migrator reads the same settings files as the deployed services.
+                var dotnetEnvironment = registryStatus.Environment.NsToDotnetEnvironment();
+
+                // The child inherits this process's environment; the value is overwritten, not
+                // appended, if already set.
+                if (process.StartInfo.EnvironmentVariables.ContainsKey("ASPNETCORE_ENVIRONMENT"))
+                {
+                    process.StartInfo.EnvironmentVariables["ASPNETCORE_ENVIRONMENT"] = dotnetEnvironment;
                 }
-            };
+                else
+                {
+                    process.StartInfo.EnvironmentVariables.Add("ASPNETCORE_ENVIRONMENT", dotnetEnvironment);
+                }
 
-            // The environment name comes from the instance registry, not from this machine, so the
-            // migrator reads the same settings files as the deployed services.
-            var dotnetEnvironment = registryStatus.Environment.NsToDotnetEnvironment();
+                process.Start();
 
-            // The child inherits this process's environment; the value is overwritten, not
-            // appended, if already set.
-            if (process.StartInfo.EnvironmentVariables.ContainsKey("ASPNETCORE_ENVIRONMENT"))
-            {
-                process.StartInfo.EnvironmentVariables["ASPNETCORE_ENVIRONMENT"] = dotnetEnvironment;
+                // A failing migrator ends the command with an error, after the cleanup below.
+                process.WaitForExit();
+
+                if (process.ExitCode != 0)
+                {
+                    throw new ReleaseUpdateException($"The migrator exited with code {process.ExitCode}.");
+                }
             }
-            else
+            finally
             {
-                process.StartInfo.EnvironmentVariables.Add("ASPNETCORE_ENVIRONMENT", dotnetEnvironment);
+                // Удаляем файл конфига Консула
+                RemoveConsulFile(moduleDirectory);
             }
-
-            process.Start();
-
-            // The exit code is not inspected, so a failing migrator still reaches the cleanup and
-            // the success message.
-            process.WaitForExit();
-
-            // Удаляем файл конфига Консула
-            RemoveConsulFile(moduleDirectory);
 
             Console.WriteLine("The migrator execution finished.");
         }
