@@ -102,7 +102,7 @@ public class DefaultRegistryApiHttpService : IRegistryApiHttpService
         => Send<ParameterViewModel>(HttpMethod.Put, $"microservices/{microserviceId}/parameters", parameter);
 
     public Task<ExecDbViewModel> UpdateRegistryDb(string query)
-        => Send<ExecDbViewModel>(HttpMethod.Post, "db/exec", new ExeсDbPostViewModel { Query = query });
+        => Send<ExecDbViewModel>(HttpMethod.Post, "db/exec", new ExecDbPostViewModel { Query = query });
 
     private static string Escape(string value) => Uri.EscapeDataString(value);
 

@@ -4,7 +4,7 @@ namespace Ixtalor.Core.Models.MicroserviceRegistry.Api.Public.v1.ExecDb
     /// Модель для execDb команд микросервисам с типом ConsulName = 'postgreSQL', 'mongodb', 'mysql' или 'mssql'
     /// Вызывает запрос к указанному серверу микросервиса 
     /// </summary>
-    public class ExeсDbPostViewModel
+    public class ExecDbPostViewModel
     {
         /// <summary>
         /// Строка запроса, используемая для вызова микросервисом
