@@ -6,7 +6,6 @@ using Ixtalor.Ctl.Exceptions;
 using Ixtalor.Ctl.Extensions;
 using Ixtalor.Ctl.HttpServices;
 using Ixtalor.Ctl.Models;
-using Newtonsoft.Json.Linq;
 using System;
 using System.Text;
 using System.Threading.Tasks;
@@ -35,7 +34,7 @@ namespace Ixtalor.Ctl.Services.Impl
             // default(TimeSpan) is zero; the timeout handling is left to the library.
             RegistryClientConfiguration configuration = new RegistryClientConfiguration(_context.ReleaseHub.DockerRegistry, default(TimeSpan));
 
-            IRegistryClient client = configuration.CreateClient(new CustomBearerTokenAuthenticationProvider(_context.ReleaseHub.Token) as AuthenticationProvider);
+            IRegistryClient client = configuration.CreateClient(new CustomBearerTokenAuthenticationProvider(_context.ReleaseHub.Token));
 
             // Pinging here makes a bad address or rejected token fail at creation rather than on
             // the first image operation.
@@ -60,7 +59,7 @@ namespace Ixtalor.Ctl.Services.Impl
             {
                 // Only the DockerRegistry section of the KubeOptions JSON is read; a missing
                 // section yields null and falls through to the exception below.
-                var dockerRegistryOptions = ((JToken)service.JsonConfig).SelectToken(".DockerRegistry")?.ToObject<DockerRegistryOptions>();
+                var dockerRegistryOptions = service.JsonConfig.SelectToken(".DockerRegistry")?.ToObject<DockerRegistryOptions>();
 
                 if (dockerRegistryOptions is not null && !string.IsNullOrEmpty(dockerRegistryOptions?.Address))
                 {
@@ -76,7 +75,7 @@ namespace Ixtalor.Ctl.Services.Impl
 
                         if (authData.Length == 2)
                         {
-                            return configuration.CreateClient(new BasicAuthenticationProvider(authData[0], authData[1]) as AuthenticationProvider);
+                            return configuration.CreateClient(new BasicAuthenticationProvider(authData[0], authData[1]));
                         }
                         else
                         {
