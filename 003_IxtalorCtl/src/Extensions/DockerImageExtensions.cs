@@ -44,35 +44,35 @@ namespace Ixtalor.Ctl.Extensions
             var templates = JArray.Parse(microservice.Template).SelectTokens("$..K8s");
             var name = microservice.Name;
 
-            foreach (var curJtoken in templates)
+            foreach (var k8sToken in templates)
             {
                 var appName = name;
                 // A null or empty "appName" leaves the service name in place; "%Name%" inside it
                 // is replaced with the service name.
-                if (curJtoken.Children<JProperty>().Any(x => x.Name == "appName"))
+                if (k8sToken.Children<JProperty>().Any(x => x.Name == "appName"))
                 {
-                    var value = curJtoken.Children<JProperty>().First(x => x.Name == "appName").Value?.ToString();
+                    var value = k8sToken.Children<JProperty>().First(x => x.Name == "appName").Value?.ToString();
                     if (!string.IsNullOrEmpty(value))
                         appName = value.Replace("%Name%", name);
                 }
 
                 // A K8s object without deployment.container yields nothing.
-                var cont = curJtoken.SelectToken(".deployment.container");
-                if (cont != null)
+                var container = k8sToken.SelectToken(".deployment.container");
+                if (container != null)
                 {
-                    if (cont.Children<JProperty>().Any(x => x.Name == "name"))
+                    if (container.Children<JProperty>().Any(x => x.Name == "name"))
                     {
-                        var s = cont.Children<JProperty>().First(x => x.Name == "name").Value?.ToString();
-                        if (!string.IsNullOrEmpty(s))
+                        var containerName = container.Children<JProperty>().First(x => x.Name == "name").Value?.ToString();
+                        if (!string.IsNullOrEmpty(containerName))
                         {
                             // "%AppName%" is replaced before "%Name%", so an appName value holding
                             // "%Name%" still gets resolved. Example: name "%AppName%-job" with
                             // appName "billing" gives "billing-job".
-                            yield return (s.Replace("%AppName%", appName).Replace("%Name%", name), microservice.Version);
+                            yield return (containerName.Replace("%AppName%", appName).Replace("%Name%", name), microservice.Version);
                         }
                     }
 
-                    else if (cont.Children<JProperty>().Any(x => x.Name == "image"))
+                    else if (container.Children<JProperty>().Any(x => x.Name == "image"))
                     {
                         yield return (name, microservice.Version);
                     }

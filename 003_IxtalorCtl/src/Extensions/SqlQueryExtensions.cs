@@ -49,7 +49,7 @@ public static class SqlQueryExtensions
     /// Подготавливает параметры для объявлений шаблонов ClickHouse CollapsingMergeTree,
     /// чтобы Fluid воспринял их как строки.
     /// </summary>
-    public static string PrepareCollapsingMergeTreeTreeParameters(this string input)
+    public static string PrepareCollapsingMergeTreeParameters(this string input)
     {
         const string pattern = @"\{\{CollapsingMergeTree\((?:`([^`]+)`|([^'\)]+))\)\}\}";
         return Regex.Replace(input, pattern, match =>
@@ -63,7 +63,7 @@ public static class SqlQueryExtensions
     /// Подготавливает параметры для объявлений шаблонов ClickHouse GraphiteMergeTree,
     /// чтобы Fluid воспринял их как строки.
     /// </summary>
-    public static string PrepareGraphiteMergeTreeTreeParameters(this string input)
+    public static string PrepareGraphiteMergeTreeParameters(this string input)
     {
         const string pattern = @"\{\{GraphiteMergeTree\((?:`([^`]+)`|([^'\)]+))\)\}\}";
         return Regex.Replace(input, pattern, match =>
@@ -77,7 +77,7 @@ public static class SqlQueryExtensions
     /// Подготавливает параметры для объявлений шаблонов ClickHouse VersionedCollapsingMergeTree,
     /// чтобы Fluid воспринял их как строки.
     /// </summary>
-    public static string PrepareVersionedCollapsingMergeTreeTreeParameters(this string input)
+    public static string PrepareVersionedCollapsingMergeTreeParameters(this string input)
     {
         // Lazy match stops at the first ")}}", so arguments cannot contain that sequence.
         const string pattern = @"\{\{VersionedCollapsingMergeTree\((.*?)\)\}\}";

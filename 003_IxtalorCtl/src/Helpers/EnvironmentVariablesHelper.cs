@@ -18,13 +18,13 @@ namespace Ixtalor.Ctl.Helpers
         {
             if (RuntimeHelper.IsLinux())
             {
-                var envProgramFounded = EnvProgramFounded();
+                var envProgramFound = EnvProgramFound();
                 
-                var path = envProgramFounded
+                var path = envProgramFound
                     ? GetFullNameFromEnvProgram(fileName)
                     : GetFullNameFromPath(fileName);
 
-                if (string.IsNullOrEmpty(path) && envProgramFounded)
+                if (string.IsNullOrEmpty(path) && envProgramFound)
                 {
                     path = GetFullNameFromPath(fileName);
                 }
@@ -79,7 +79,7 @@ namespace Ixtalor.Ctl.Helpers
                 : string.Empty;
         }
 
-        private static bool EnvProgramFounded()
+        private static bool EnvProgramFound()
         {
             return ExistsInEnvironmentVariables(_pathToLinuxEnvProgram);
         }

@@ -13,7 +13,7 @@ namespace Ixtalor.Ctl.Services
     {
         private readonly string _token;
         
-        private const string Schema = "Bearer";
+        private const string Scheme = "Bearer";
     
         public CustomBearerTokenAuthenticationProvider(string token)
         {
@@ -22,7 +22,7 @@ namespace Ixtalor.Ctl.Services
 
         public override Task AuthenticateAsync(HttpRequestMessage request)
         {
-            request.Headers.Authorization = new AuthenticationHeaderValue(Schema, _token);
+            request.Headers.Authorization = new AuthenticationHeaderValue(Scheme, _token);
             return Task.CompletedTask;
         }
 
@@ -32,7 +32,7 @@ namespace Ixtalor.Ctl.Services
         /// </summary>
         public override Task AuthenticateAsync(HttpRequestMessage request, HttpResponseMessage response)
         {
-            request.Headers.Authorization = new AuthenticationHeaderValue(Schema, _token);
+            request.Headers.Authorization = new AuthenticationHeaderValue(Scheme, _token);
             return Task.CompletedTask;
         }
     }

@@ -119,7 +119,7 @@ namespace Ixtalor.Ctl.Services.Impl
             CollapseWhenFinished = true
         };
 
-        private static readonly ProgressBarOptions ClildPbOptions = new ProgressBarOptions
+        private static readonly ProgressBarOptions ChildPbOptions = new ProgressBarOptions
         {
             ForegroundColor = ConsoleColor.Green,
             BackgroundColor = ConsoleColor.DarkGreen,
@@ -127,7 +127,7 @@ namespace Ixtalor.Ctl.Services.Impl
             CollapseWhenFinished = true
         };
 
-        private static readonly ProgressBarOptions Clild2PbOptions = new ProgressBarOptions
+        private static readonly ProgressBarOptions GrandchildPbOptions = new ProgressBarOptions
         {
             ForegroundColor = ConsoleColor.Yellow,
             BackgroundColor = ConsoleColor.DarkYellow,
@@ -150,7 +150,7 @@ namespace Ixtalor.Ctl.Services.Impl
 
                 foreach (var (repository, tag) in images)
                 {
-                    using var childPb = pbar.Spawn(images.Count(), (repository, tag).ImageName(), ClildPbOptions);
+                    using var childPb = pbar.Spawn(images.Count(), (repository, tag).ImageName(), ChildPbOptions);
 
                     // Images already in the destination are skipped, so a rerun after a partial
                     // copy only fetches what is missing.
@@ -181,7 +181,7 @@ namespace Ixtalor.Ctl.Services.Impl
 
                     var fsLayers = imgManifest.Manifest.GetImageLayers();
 
-                    var fsLayersPb = childPb.Spawn(fsLayers.Count(), $"{repository}:{tag} FS layers", Clild2PbOptions);
+                    var fsLayersPb = childPb.Spawn(fsLayers.Count(), $"{repository}:{tag} FS layers", GrandchildPbOptions);
 
                     // All layers of one image download at once; images themselves are processed
                     // one after another.
@@ -218,7 +218,7 @@ namespace Ixtalor.Ctl.Services.Impl
 
                 foreach ((string repository, string tag) image in images)
                 {
-                    using var childPb = pbar.Spawn(images.Count(), image.ImageName(), ClildPbOptions);
+                    using var childPb = pbar.Spawn(images.Count(), image.ImageName(), ChildPbOptions);
 
                     // Same skip as the download step: an existing tag in the destination is left
                     // untouched.
@@ -277,7 +277,7 @@ namespace Ixtalor.Ctl.Services.Impl
 
             var dockerLayerUploaders = new List<Task>();
 
-            var fsLayersPb = pbar.Spawn(fsLayers.Count(), $"{image.repository}:{image.tag} FS layers", Clild2PbOptions);
+            var fsLayersPb = pbar.Spawn(fsLayers.Count(), $"{image.repository}:{image.tag} FS layers", GrandchildPbOptions);
 
             foreach (var layerDigest in fsLayers)
             {

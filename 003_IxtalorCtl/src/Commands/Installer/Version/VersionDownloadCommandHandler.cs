@@ -52,14 +52,14 @@ namespace Ixtalor.Ctl.Commands.Installer.Version
 
             // Downloads file
             // Create temp folder
-            FileInfo temporaryArchiveCompressFile = new(Path.Combine("/tmp/seltalia", "downloads"));
+            FileInfo temporaryFolder = new(Path.Combine("/tmp/seltalia", "downloads"));
             // FileInfo on a directory path reports Exists as false even when the folder is there;
             // CreateDirectory then does nothing for an existing folder, so the check is harmless.
-            if (temporaryArchiveCompressFile.Exists == false)
-                Directory.CreateDirectory(temporaryArchiveCompressFile.FullName);
+            if (temporaryFolder.Exists == false)
+                Directory.CreateDirectory(temporaryFolder.FullName);
             // Trailing separator makes the prefix test below exact: "/tmp/seltalia/downloads/"
             // will not match a sibling like "/tmp/seltalia/downloads2/x.zip".
-            string downloadFolder = Path.TrimEndingDirectorySeparator(temporaryArchiveCompressFile.FullName) + Path.DirectorySeparatorChar;
+            string downloadFolder = Path.TrimEndingDirectorySeparator(temporaryFolder.FullName) + Path.DirectorySeparatorChar;
             // The file name comes from the server response; GetFullPath resolves any ".." segments
             // so the prefix check sees the real target path.
             string archivePath = Path.GetFullPath(Path.Combine(downloadFolder, release.PackageFileName!));
@@ -78,14 +78,14 @@ namespace Ixtalor.Ctl.Commands.Installer.Version
 
             // Anchored so only a leading "installer/" is stripped, e.g. "installer/setup.sh"
             // becomes "setup.sh".
-            Regex moduleRegex = new("^installer/", RegexOptions.Compiled);
+            Regex installerPrefixRegex = new("^installer/", RegexOptions.Compiled);
 
             // Extracts archive
             CompressionService.ExtractZipFile(
                 tmpArchive.FullName,
                 options.Dest,
                 // Ignores other distribuition files and removes installer prefix from file name
-                s => s.StartsWith("installer", StringComparison.OrdinalIgnoreCase) ? moduleRegex.Replace(s, string.Empty) : string.Empty);
+                s => s.StartsWith("installer", StringComparison.OrdinalIgnoreCase) ? installerPrefixRegex.Replace(s, string.Empty) : string.Empty);
 
 
             // Runs only when extraction returns normally; an exception earlier leaves the archive
