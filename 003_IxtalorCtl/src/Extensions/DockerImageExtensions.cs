@@ -1,3 +1,4 @@
+using Ixtalor.Ctl.Configuration;
 using Ixtalor.Ctl.Models;
 using Newtonsoft.Json.Linq;
 
@@ -34,7 +35,7 @@ namespace Ixtalor.Ctl.Extensions
 
             // This service yields its own name and then still goes on to scan its templates, so
             // its name may be yielded twice.
-            if (microservice.Name == "pl-microservice-registry-api-service")
+            if (microservice.Name == AppConstants.IxtalorRegistry.DefaultImageName)
             {
                 yield return (microservice.Name, microservice.Version);
             }

@@ -1,6 +1,7 @@
 using Docker.Registry.DotNet;
 using Docker.Registry.DotNet.Authentication;
 using Docker.Registry.DotNet.Registry;
+using Ixtalor.Ctl.Configuration;
 using Ixtalor.Ctl.ConfigurationFile.ConfigurationMembers;
 using Ixtalor.Ctl.Exceptions;
 using Ixtalor.Ctl.Extensions;
@@ -53,7 +54,7 @@ namespace Ixtalor.Ctl.Services.Impl
         
         public async Task<IRegistryClient> CreateInstanceClient()
         {
-            var service = await _msRegistry.GetService("KubeOptions", true);
+            var service = await _msRegistry.GetService(AppConstants.K8sOptions.K8sOptionsServiceName, true);
 
             if (service is not null && service.JsonConfig is not null)
             {

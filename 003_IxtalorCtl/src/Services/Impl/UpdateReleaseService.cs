@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Docker.Registry.DotNet;
 using Docker.Registry.DotNet.Registry;
+using Ixtalor.Ctl.Configuration;
 using Ixtalor.Ctl.ConfigurationFile.ConfigurationMembers;
 using Ixtalor.Ctl.Exceptions;
 using Ixtalor.Ctl.Extensions;
@@ -45,7 +46,7 @@ namespace Ixtalor.Ctl.Services.Impl
         {
             // The manifest is read from the release directory of the current product and version;
             // a missing file throws from File.ReadAllTextAsync before the null check.
-            var manifestFileName = Path.Combine(_releaseDir.FullName, "package.json");
+            var manifestFileName = Path.Combine(_releaseDir.FullName, AppConstants.Release.PackageFileName);
             var manifest = JsonConvert.DeserializeObject<ReleaseManifestViewModel>(
                 await File.ReadAllTextAsync(manifestFileName));
 
@@ -89,7 +90,7 @@ namespace Ixtalor.Ctl.Services.Impl
                     $"Using the push strategy from the directory, but there is no source-dir option in the configuration.");
             }
 
-            var containersDirectory = Path.Combine(_context.CurrentReleaseVersion.SourceDir, "containers");
+            var containersDirectory = Path.Combine(_context.CurrentReleaseVersion.SourceDir, AppConstants.DefaultDockerFilesExportFolder);
             using var destinationRegistry = await _dockerRegistry.CreateInstanceClient();
             await UploadImagesFromDirectory(microservices, containersDirectory, destinationRegistry);
         }

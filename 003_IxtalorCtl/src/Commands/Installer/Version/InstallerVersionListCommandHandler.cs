@@ -3,6 +3,7 @@ using System.Text.Json.Serialization;
 
 using System.Net.Http.Json;
 
+using Ixtalor.Ctl.Configuration;
 using Ixtalor.Ctl.Exceptions;
 using Ixtalor.Ctl.Models;
 using Ixtalor.Ctl.Services.Impl;
@@ -72,7 +73,7 @@ namespace Ixtalor.Ctl.Commands.Installer.Version
             if (skipSslVerify == false)
                 return _httpClientFactory.CreateClient();
 
-            return _httpClientFactory.CreateClient("DisableSslVertification");
+            return _httpClientFactory.CreateClient(AppConstants.DisableSslVertification);
         }
     }
 }

@@ -2,6 +2,7 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Text.RegularExpressions;
 
+using Ixtalor.Ctl.Configuration;
 using Ixtalor.Ctl.Exceptions;
 using Ixtalor.Ctl.Services;
 using Ixtalor.ReleaseHub.Models.Api.Public.v1.Releases;
@@ -52,7 +53,7 @@ namespace Ixtalor.Ctl.Commands.Installer.Version
 
             // Downloads file
             // Create temp folder
-            FileInfo temporaryFolder = new(Path.Combine("/tmp/seltalia", "downloads"));
+            FileInfo temporaryFolder = new(Path.Combine(AppConstants.DefaultTmpDirectoryName, AppConstants.DefaultDownloadsDirectoryName));
             // FileInfo on a directory path reports Exists as false even when the folder is there;
             // CreateDirectory then does nothing for an existing folder, so the check is harmless.
             if (temporaryFolder.Exists == false)
@@ -122,7 +123,7 @@ namespace Ixtalor.Ctl.Commands.Installer.Version
             if (skipSslVerify == false)
                 return _httpClientFactory.CreateClient();
 
-            return _httpClientFactory.CreateClient("DisableSslVertification");
+            return _httpClientFactory.CreateClient(AppConstants.DisableSslVertification);
         }
     }
 }

@@ -98,7 +98,7 @@ namespace Ixtalor.Ctl.Commands.Release.Update
             var registryStatus = await registry.CheckRegistryOnline();
 
             // Получаем URL для Consul
-            var consul = await registry.GetService("Consul", true);
+            var consul = await registry.GetService(AppConstants.Consul.ConsulServiceName, true);
 
             if (consul == null)
             {
