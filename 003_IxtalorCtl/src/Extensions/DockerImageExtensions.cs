@@ -89,6 +89,6 @@ namespace Ixtalor.Ctl.Extensions
         /// <summary>
         /// Example: ("billing", "1.2.0") gives "billing-1.2.0".
         /// </summary>
-        private static string GetImageName(string name, string version) => $"{name}{"-"}{version}";
+        private static string GetImageName(string name, string version) => $"{name}-{version}";
     }
 }
