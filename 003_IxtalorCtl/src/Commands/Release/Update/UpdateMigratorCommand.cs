@@ -93,8 +93,6 @@ namespace Ixtalor.Ctl.Commands.Release.Update
                     $"The release manifest doesn't contain the Module {options.Module}.");
             }
 
-            var module = manifest.ModuleVersions.First(x => x.Name == options.Module);
-
             var registryStatus = await registry.CheckRegistryOnline();
 
             // Получаем URL для Consul
