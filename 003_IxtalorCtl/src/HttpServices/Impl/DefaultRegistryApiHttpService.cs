@@ -14,7 +14,7 @@ using Newtonsoft.Json;
 namespace Ixtalor.Ctl.HttpServices.Impl;
 
 /// <summary>
-/// Default implementaion of the <see cref="IRegistryApiHttpService"/>: each member is one call to
+/// Default implementation of the <see cref="IRegistryApiHttpService"/>: each member is one call to
 /// the registry's REST API through an HttpClient whose base address and Bearer token are set. An
 /// answer other than success throws <see cref="ResponseException"/>.
 /// </summary>

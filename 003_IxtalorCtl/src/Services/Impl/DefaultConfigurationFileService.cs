@@ -6,7 +6,7 @@ using YamlDotNet.Serialization.NamingConventions;
 namespace Ixtalor.Ctl.Services.Impl;
 
 /// <summary>
-/// Default implementaion of the <see cref="IConfigurationFileService"/>: the YAML settings file at
+/// Default implementation of the <see cref="IConfigurationFileService"/>: the YAML settings file at
 /// the path in the SELTALIA_CONFIG environment variable, else ~/.seltalia/config.yaml.
 /// </summary>
 public class DefaultConfigurationFileService : IConfigurationFileService

@@ -6,7 +6,7 @@ using Newtonsoft.Json.Converters;
 namespace Ixtalor.Ctl.Services.Impl;
 
 /// <summary>
-/// Default implementaion of the <see cref="IOutputFormatter"/>: writes to the console, as plain
+/// Default implementation of the <see cref="IOutputFormatter"/>: writes to the console, as plain
 /// text or as indented JSON.
 /// </summary>
 public class DefaultOutputFormatter : IOutputFormatter

@@ -5,7 +5,7 @@ using System;
 namespace Ixtalor.Ctl.Services.Impl
 {
     /// <summary>
-    /// Default implementaion of the <see cref="IRedisConnectionFactory"/>.
+    /// Default implementation of the <see cref="IRedisConnectionFactory"/>.
     /// </summary>
     public class DefaultRedisConnectionFactory : IRedisConnectionFactory
     {

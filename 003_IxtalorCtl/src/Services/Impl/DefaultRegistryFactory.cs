@@ -6,7 +6,7 @@ using Ixtalor.Ctl.HttpServices.Impl;
 namespace Ixtalor.Ctl.Services.Impl;
 
 /// <summary>
-/// Default implementaion of the <see cref="IRegistryFactory"/>: the registry of the current
+/// Default implementation of the <see cref="IRegistryFactory"/>: the registry of the current
 /// context's instance, called with the context credential's token.
 /// </summary>
 public class DefaultRegistryFactory : IRegistryFactory

@@ -4,7 +4,7 @@ using Ixtalor.Ctl.ConfigurationFile.ConfigurationMembers;
 namespace Ixtalor.Ctl.Services.Impl;
 
 /// <summary>
-/// Default implementaion of the <see cref="IReleaseStorageService"/>: the folders under the
+/// Default implementation of the <see cref="IReleaseStorageService"/>: the folders under the
 /// temporary folder of <see cref="AppConstants"/>.
 /// </summary>
 public class DefaultReleaseStorageService : IReleaseStorageService
