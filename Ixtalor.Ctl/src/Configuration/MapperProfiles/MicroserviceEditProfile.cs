@@ -4,7 +4,7 @@ using Newtonsoft.Json.Linq;
 
 namespace Ixtalor.Ctl.Configuration.MapperProfiles;
 
-public class MicroserviceEditProfile : global::Mapster.IRegister
+public class MicroserviceEditProfile : IRegister
 {
     public void Register(TypeAdapterConfig config)
     {

@@ -3,7 +3,7 @@ using Ixtalor.Core.Models.MicroserviceRegistry.Api.Public.v1.Services;
 
 namespace Ixtalor.Ctl.Configuration.MapperProfiles;
 
-public class ServiceEditProfile : global::Mapster.IRegister
+public class ServiceEditProfile : IRegister
 {
     public void Register(TypeAdapterConfig config)
     {

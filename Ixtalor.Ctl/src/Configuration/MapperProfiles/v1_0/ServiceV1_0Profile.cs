@@ -8,7 +8,7 @@ namespace Ixtalor.Ctl.Configuration.MapperProfiles.v1_0;
 /// <summary>
 /// Maps v1.0 list models, whose JsonConfig is a string, into the current models.
 /// </summary>
-public class ServiceV1_0Profile : global::Mapster.IRegister
+public class ServiceV1_0Profile : IRegister
 {
     public void Register(TypeAdapterConfig config)
     {
