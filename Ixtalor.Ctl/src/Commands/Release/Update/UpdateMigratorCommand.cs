@@ -1,6 +1,5 @@
 using System.CommandLine;
 using Ixtalor.Ctl.Extensions;
-using Ixtalor.Ctl.Commands.Release.Update;
 using Ixtalor.Ctl.Configuration;
 using Ixtalor.Ctl.ConfigurationFile.ConfigurationMembers;
 using Ixtalor.Ctl.Exceptions;
