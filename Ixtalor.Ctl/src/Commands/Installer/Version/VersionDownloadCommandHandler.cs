@@ -85,7 +85,7 @@ namespace Ixtalor.Ctl.Commands.Installer.Version
             CompressionService.ExtractZipFile(
                 tmpArchive.FullName,
                 options.Dest,
-                // Ignores other distribuition files and removes installer prefix from file name
+                // Ignores other distribution files and removes installer prefix from file name
                 s => s.StartsWith("installer", StringComparison.OrdinalIgnoreCase) ? installerPrefixRegex.Replace(s, string.Empty) : string.Empty);
 
 
